@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Timer : MonoBehaviour {
+    public Text tim;
+    float timer;
+    public int minutes;
+    public float sec;
+    private void FixedUpdate()
+    {
+        timer += Time.deltaTime;
+        if(timer > 59)
+        {
+            minutes++;
+            timer = 0;
+        }
+        sec = timer;
+        if(Mathf.Round(sec) < 10)
+        {
+            tim.text = minutes + ":0" + Mathf.Round(sec);
+        }
+        else
+        {
+            tim.text = minutes + ":" + Mathf.Round(sec);
+        }
+    }
+    
+}
