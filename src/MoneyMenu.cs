@@ -118,6 +118,7 @@ public class MoneyMenu : MonoBehaviour
                 int CongrMon = UnityEngine.Random.Range(100, 300);
                 Money = PlayerPrefs.GetInt("Money");
                 Money += CongrMon;
+                PlayerPrefs.SetInt("Money", Money);
                 CongrMoney.text = "+" + CongrMon;
                 MonTEXT.text = string.Empty + Money;
                 ImageCoinGO.SetActive(true);
@@ -152,10 +153,6 @@ public class MoneyMenu : MonoBehaviour
 
             PlayerPrefs.SetString("BestOfTask", NewStr);
             AV.Start();
-
-            // Saved after AV.Start; in the FlyCoin branch Money was not reloaded here and keeps
-            // its current field value.
-            PlayerPrefs.SetInt("Money", Money);
 
         }
 

@@ -60,6 +60,10 @@ public class NewShop : MonoBehaviour
 
         Planes[selectedPanId].transform.localScale = new Vector3(1.1f, 1.1f, 1); //Масштабируем выбранный
 
+        // DefPlane is read before the loop below can overwrite it through SP.VibPlane.
+        if (!isStart)
+            defPlane = PlayerPrefs.GetInt("DefPlane");
+
         float nearValue = float.MaxValue;
 
         // The nearest snap point becomes selected; the shop is refreshed each time a nearer one is
@@ -83,7 +87,6 @@ public class NewShop : MonoBehaviour
 
         if (!isStart)
         {
-            defPlane = PlayerPrefs.GetInt("DefPlane");
             // DefPlane is 1-based: plane 1 puts content at 0, plane 2 at -(width + offset).
             contentRect.anchoredPosition = new Vector2((panelWidth + panelOffSet) - defPlane* (panelWidth + panelOffSet), 0);
             SP.publShopContent(defPlane-1);
