@@ -302,8 +302,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Length; j++)
                 {
                     Vector3 d = colliders[i].transform.position - colliders[j].transform.position;
-                    float reach = colliders[i].radius + colliders[j].radius;
-                    if (d.x * d.x + d.y * d.y < reach * reach)
+                    if (MathF.Sqrt(d.x * d.x + d.y * d.y) < colliders[i].radius + colliders[j].radius)
                         now.Add((colliders[i], colliders[j]));
                 }
             foreach (var (a, b) in now.Where(pair => !touching.Contains(pair)).ToArray())
