@@ -69,9 +69,9 @@ public static class Program
             {
                 m.Invoke(o, arg == null ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) });
             }
-            catch (TargetInvocationException e)
+            catch (Exception e)
             {
-                Console.WriteLine(e.InnerException);
+                Console.WriteLine(e.InnerException?.ToString() ?? e.Message);
             }
             return;
         }
