@@ -30,7 +30,8 @@ public class GameController : MonoBehaviour
     public int NumberWave;
 
     /// <summary>
-    /// Missile level for each successive enemy spawn, read in order by index.
+    /// Missile level for each successive enemy spawn, read in order by index; once the list is used
+    /// up, index stays on its last three levels.
     /// </summary>
     private int[] mas = new int[]{ 1,1,1,1,1,2,1,1,1,1,2,1,1,1,3,2,1,1,2,1,2,2,2,2,2,3,2,2,2,2,3,2,2,2,4,3,2,2,3,2,3,3,3,3,3};
 
@@ -112,7 +113,7 @@ public class GameController : MonoBehaviour
                 mas_test[0] = mas[index];
                 mas_test[1] = mas[index + 1];
                 mas_test[2] = mas[index + 2];
-                index++;
+                if (index + 3 < mas.Length) index++;
                 timerForEnemy = 0;
                 
             }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -96,7 +97,9 @@ public class GameTests : GameTest
         Fly().GetComponent<Collider2D>().radius = -10;
         Transform[] points = Get<GameController>("Camera").spawnPoints;
         var spawned = new List<(GameObject obj, float at)>();
-        for (int frame = 1; frame <= 2000; frame++)
+        TextWriter console = System.Console.Out, printed = new StringWriter();
+        System.Console.SetOut(printed);
+        for (int frame = 1; frame <= 8000; frame++)
         {
             Wait(1);
             foreach (GameObject obj in Engine.Objects.Where(o => o.name is "Missile" or "Coin" && !spawned.Any(s => s.obj == o)).ToArray())
@@ -106,11 +109,18 @@ public class GameTests : GameTest
                 Assert.Contains(points, p => Mathf.Abs(p.position.x - at.x) < 0.2f && Mathf.Abs(p.position.y - at.y) < 0.2f);
             }
         }
+        System.Console.SetOut(console);
         var missiles = spawned.Where(s => s.obj.name == "Missile").ToArray();
-        Assert.Equal(new[] { 6f, 11, 16, 25, 29, 32, 35, 38 }, missiles.Select(m => Mathf.Round(m.at)));
-        Assert.Equal(new[] { 1, 1, 1, 1, 1, 2, 1, 1 }, missiles.Select(m => m.obj.GetComponent<EnemyController>().MS.anim_or.GetInteger("Missiles_num")));
+        var levels = missiles.Select(m => m.obj.GetComponent<EnemyController>().MS.anim_or.GetInteger("Missiles_num"));
+        Assert.Equal(new[] { 6f, 11, 16, 25, 29, 32, 35, 38 }, missiles.Take(8).Select(m => Mathf.Round(m.at)));
+        Assert.Equal(new[] { 1, 1, 1, 1, 1, 2, 1, 1 }, levels.Take(8));
         Assert.Contains(spawned, s => s.obj.name == "Coin" && s.at < 20);
         Assert.DoesNotContain(spawned, s => s.at > 20.01f && s.at < 25f);
+        // The 45 levels run out at 150 s: later missiles keep the interval at the last level.
+        Assert.Equal(new[] { 144f, 147, 150, 153, 156, 159 }, missiles.Skip(42).Select(m => Mathf.Round(m.at)));
+        Assert.All(levels.Skip(42), level => Assert.Equal(3, level));
+        Assert.Contains(spawned, s => s.obj.name == "Coin" && s.at > 155);
+        Assert.DoesNotContain("Exception", printed.ToString());
     }
 
     [Fact]
