@@ -207,7 +207,7 @@ public class GameController : MonoBehaviour
         }
             
         CoinsEG.text = "" + PC.money;
-        TimeEG.text = TimerG.minutes + ":" + Mathf.Round(TimerG.sec);
+        TimeEG.text = TimerG.minutes + ":" + Mathf.Floor(TimerG.sec);
 
         Score.text = "+" + (PC.money+ (Mathf.RoundToInt(TimerG.minutes) * 60 + Mathf.RoundToInt(Mathf.Round(TimerG.sec))))*doubler;
 

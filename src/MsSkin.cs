@@ -61,7 +61,7 @@ public class MsSkin : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.gameObject.tag == "Enemy")
+        if (collision.gameObject.tag == "Enemy" && !isDead)
         {
             Death();
         }

@@ -82,7 +82,7 @@ public class PlayerController : MonoBehaviour
         {
             particleSystemObj.startSize -= 0.002f;
         }
-        if(isMoneyAnim && particleSystemObj.startSize == 0)
+        if(isMoneyAnim && particleSystemObj.startSize <= 0)
         {
             isMoneyAnim = false;
         }

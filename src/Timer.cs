@@ -9,19 +9,19 @@ public class Timer : MonoBehaviour {
     private void FixedUpdate()
     {
         timer += Time.deltaTime;
-        if(timer > 59)
+        if(timer >= 60)
         {
             minutes++;
             timer = 0;
         }
         sec = timer;
-        if(Mathf.Round(sec) < 10)
+        if(Mathf.Floor(sec) < 10)
         {
-            tim.text = minutes + ":0" + Mathf.Round(sec);
+            tim.text = minutes + ":0" + Mathf.Floor(sec);
         }
         else
         {
-            tim.text = minutes + ":" + Mathf.Round(sec);
+            tim.text = minutes + ":" + Mathf.Floor(sec);
         }
     }
     

@@ -88,7 +88,7 @@ public class GameTests : GameTest
         Vector3 camera = Obj("Camera").transform.position;
         Assert.Equal((at.position.x, at.position.y), (camera.x, camera.y));
         Assert.Equal((10f, 20f), (Obj("Cloud1").transform.position.y, Obj("Cloud7").transform.position.y));
-        Assert.Equal("0:03", Text("Clock"));
+        Assert.Equal("0:02", Text("Clock"));
     }
 
     [Fact]

@@ -75,6 +75,7 @@ namespace UnityEngine
         public static float Atan2(float y, float x) => MathF.Atan2(y, x);
         public static float Abs(float f) => Math.Abs(f);
         public static float Round(float f) => MathF.Round(f);
+        public static float Floor(float f) => MathF.Floor(f);
         public static int RoundToInt(float f) => (int)MathF.Round(f);
 
         public static float SmoothStep(float from, float to, float t)
