@@ -14,13 +14,13 @@ public class DayEvent : MonoBehaviour
     private int monthO;
     private int yearO;
 
-    private int hour0;
-    private int minute0;
-    private int second0;
+    private int hourO;
+    private int minuteO;
+    private int secondO;
     [Header("Other")]
     public int TimeRepeatAds; //Сколько минут должно пройти между роликами
-    public string f3;
-    public string f4;
+    public string DateSpan_string;
+    public string TimeLeft_string;
 
     public bool IsEvent;
 
@@ -49,7 +49,7 @@ public class DayEvent : MonoBehaviour
         LoadSaveDate();                                                                       //Загрузка переменных из ключей
         // Six separate keys; absent keys would read 0 and an invalid date would throw, so Second
         // stands for all of them.
-        DateSaved = new DateTime(yearO, monthO, dayO, hour0, minute0, second0);              //Сохранение даты из загруженных переменных в DateTime
+        DateSaved = new DateTime(yearO, monthO, dayO, hourO, minuteO, secondO);              //Сохранение даты из загруженных переменных в DateTime
 
         TimeSpan = new TimeSpan(0, TimeRepeatAds, 0);          //Сохранение времени, которое должно пройти до следующей награды.
 
@@ -70,8 +70,8 @@ public class DayEvent : MonoBehaviour
 
       
 
-        f3 = DateSpan + string.Empty;
-        f4 = (TimeSpan-DateSpan) + string.Empty;
+        DateSpan_string = DateSpan + string.Empty;
+        TimeLeft_string = (TimeSpan-DateSpan) + string.Empty;
 
 
 
@@ -91,9 +91,9 @@ public class DayEvent : MonoBehaviour
         monthO = PlayerPrefs.GetInt("Month");
         yearO = PlayerPrefs.GetInt("Year");
 
-        hour0 = PlayerPrefs.GetInt("Hour");
-        minute0 = PlayerPrefs.GetInt("Minute");
-        second0 = PlayerPrefs.GetInt("Second");
+        hourO = PlayerPrefs.GetInt("Hour");
+        minuteO = PlayerPrefs.GetInt("Minute");
+        secondO = PlayerPrefs.GetInt("Second");
     }
 
     public void SaveDate()

@@ -144,16 +144,16 @@ public class GameController : MonoBehaviour
     /// MsSkin.Start; Start runs after this call returns, so saving after Instantiate still reaches
     /// it.
     /// </summary>
-    public void Spawn(GameObject LocalGameObject,int a, bool isEnemy )
+    public void Spawn(GameObject LocalGameObject,int enemy_level, bool isEnemy )
     {
         
-        int index = Random.Range( 0, spawnPoints.Length);
-        Vector3 RandomSpawnPoint = new Vector3(spawnPoints[index].transform.position.x, spawnPoints[index].transform.position.y, 0);
+        int point = Random.Range( 0, spawnPoints.Length);
+        Vector3 RandomSpawnPoint = new Vector3(spawnPoints[point].transform.position.x, spawnPoints[point].transform.position.y, 0);
         
         Instantiate(LocalGameObject, RandomSpawnPoint, Quaternion.identity);
         if (isEnemy)
         {
-            PlayerPrefs.SetInt("Miss_level", a);
+            PlayerPrefs.SetInt("Miss_level", enemy_level);
         }
     }
 

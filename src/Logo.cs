@@ -15,8 +15,8 @@ public class Logo : MonoBehaviour
     public SpriteRenderer Background;
     private Color32 StColor;
     private Color32 EndColor;
-    private Color32 BS;
-    private Color32 BSS;
+    private Color32 BackEndColor;
+    private Color32 BackStColor;
 
     public float timer;
 
@@ -26,8 +26,8 @@ public class Logo : MonoBehaviour
     {
         StColor = new Color32(0, 0, 0, 0);
         EndColor = new Color32(255, 255, 255, 255);
-        BS = new Color32(35, 31, 32, 0);
-        BSS = new Color32(35, 31, 32, 255);
+        BackEndColor = new Color32(35, 31, 32, 0);
+        BackStColor = new Color32(35, 31, 32, 255);
 
     }
 
@@ -59,7 +59,7 @@ public class Logo : MonoBehaviour
         if (timer >= 4f)
         {
             t += 0.02f;
-            Background.color = Color32.Lerp(BSS, BS, t);
+            Background.color = Color32.Lerp(BackStColor, BackEndColor, t);
         }
 
         // Reached after the background fade; scene index 1 must be the menu in the build settings.

@@ -136,18 +136,18 @@ public class MoneyMenu : MonoBehaviour
 
             DE.IsEvent = false;
             // Adds one to achievement 2's progress, its index fixed at 2, then reloads the panel.
-            var y = PlayerPrefs.GetString("BestOfTask").Split(';');
+            var progress = PlayerPrefs.GetString("BestOfTask").Split(';');
             
 
-            y[2] = (int.Parse(y[2])+1)+ string.Empty;
+            progress[2] = (int.Parse(progress[2])+1)+ string.Empty;
 
             string NewStr = string.Empty;
 
-            for(int x = 0; x < (y.Length-1); x++)
+            for(int x = 0; x < (progress.Length-1); x++)
             {
-                NewStr += y[x] + ";";
+                NewStr += progress[x] + ";";
             }
-            NewStr += y[(y.Length - 1)];
+            NewStr += progress[(progress.Length - 1)];
 
 
 

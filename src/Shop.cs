@@ -343,8 +343,8 @@ public class Shop : MonoBehaviour{
     {
         for(int i = 0; i < plane_image.Length; i++)
         {
-            string price = "pl-" + (i+2);
-            if (PlayerPrefs.GetInt(price) == 0)
+            string key = "pl-" + (i+2);
+            if (PlayerPrefs.GetInt(key) == 0)
             {
                 plane_image[i].SetActive(false);
                 plane_shadow[i].SetActive(true);
