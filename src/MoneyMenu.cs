@@ -86,8 +86,7 @@ public class MoneyMenu : MonoBehaviour
             yield return null;
         }
 
-        ShowAdPlacementContent ad = null;
-        ad = Monetization.GetPlacementContent(placement_id) as ShowAdPlacementContent;
+        ShowAdPlacementContent ad = Monetization.GetPlacementContent(placement_id) as ShowAdPlacementContent;
 
         if (ad != null)
         {

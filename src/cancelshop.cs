@@ -18,8 +18,7 @@ public class cancelshop : MonoBehaviour
         // back price_plane[2].
         if (SH.numPlane != 1)
         {
-            string str = string.Empty;
-            str = "pl-" + SH.numPlane;
+            string str = "pl-" + SH.numPlane;
 
             // Only an owned plane (flag 1) pays out; clearing the flag makes a second press pay
             // nothing.
