@@ -209,10 +209,10 @@ public class GameController : MonoBehaviour
         CoinsEG.text = "" + PC.money;
         TimeEG.text = TimerG.minutes + ":" + Mathf.Floor(TimerG.sec);
 
-        Score.text = "+" + (PC.money+ (Mathf.RoundToInt(TimerG.minutes) * 60 + Mathf.RoundToInt(Mathf.Round(TimerG.sec))))*doubler;
+        Score.text = "+" + (PC.money+ (TimerG.minutes * 60 + Mathf.RoundToInt(TimerG.sec)))*doubler;
 
         money = PlayerPrefs.GetInt("Money");
-        money += PC.money+ (Mathf.RoundToInt(TimerG.minutes) * 100 + Mathf.RoundToInt(Mathf.Round(TimerG.sec))*doubler);
+        money += PC.money+ (TimerG.minutes * 100 + Mathf.RoundToInt(TimerG.sec)*doubler);
         
         PlayerPrefs.SetInt("Money", money);
 
@@ -235,9 +235,9 @@ public class GameController : MonoBehaviour
             PlayerPrefs.SetInt("BestCoins", PC.money);
         }
         
-        if (PlayerPrefs.GetInt("BestTime") < (Mathf.RoundToInt(TimerG.minutes) * 60 + Mathf.RoundToInt(Mathf.Round(TimerG.sec))))
+        if (PlayerPrefs.GetInt("BestTime") < (TimerG.minutes * 60 + Mathf.RoundToInt(TimerG.sec)))
         {
-            PlayerPrefs.SetInt("BestTime", (Mathf.RoundToInt(TimerG.minutes) * 60 + Mathf.RoundToInt(Mathf.Round(TimerG.sec))));
+            PlayerPrefs.SetInt("BestTime", (TimerG.minutes * 60 + Mathf.RoundToInt(TimerG.sec)));
         }
         
         EndUi.SetActive(true);

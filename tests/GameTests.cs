@@ -112,12 +112,12 @@ public class GameTests : GameTest
         System.Console.SetOut(console);
         var missiles = spawned.Where(s => s.obj.name == "Missile").ToArray();
         var levels = missiles.Select(m => m.obj.GetComponent<EnemyController>().MS.anim_or.GetInteger("Missiles_num"));
-        Assert.Equal(new[] { 6f, 11, 16, 25, 29, 32, 35, 38 }, missiles.Take(8).Select(m => Mathf.Round(m.at)));
+        Assert.Equal(new[] { 6f, 11, 16, 25, 29, 32, 35, 38 }, missiles.Take(8).Select(m => System.MathF.Round(m.at)));
         Assert.Equal(new[] { 1, 1, 1, 1, 1, 2, 1, 1 }, levels.Take(8));
         Assert.Contains(spawned, s => s.obj.name == "Coin" && s.at < 20);
         Assert.DoesNotContain(spawned, s => s.at > 20.01f && s.at < 25f);
         // The 45 levels run out at 150 s: later missiles keep the interval at the last level.
-        Assert.Equal(new[] { 144f, 147, 150, 153, 156, 159 }, missiles.Skip(42).Select(m => Mathf.Round(m.at)));
+        Assert.Equal(new[] { 144f, 147, 150, 153, 156, 159 }, missiles.Skip(42).Select(m => System.MathF.Round(m.at)));
         Assert.All(levels.Skip(42), level => Assert.Equal(3, level));
         Assert.Contains(spawned, s => s.obj.name == "Coin" && s.at > 155);
         Assert.DoesNotContain("Exception", printed.ToString());

@@ -74,7 +74,6 @@ namespace UnityEngine
         public const float Rad2Deg = 180f / MathF.PI;
         public static float Atan2(float y, float x) => MathF.Atan2(y, x);
         public static float Abs(float f) => Math.Abs(f);
-        public static float Round(float f) => MathF.Round(f);
         public static float Floor(float f) => MathF.Floor(f);
         public static int RoundToInt(float f) => (int)MathF.Round(f);
 
