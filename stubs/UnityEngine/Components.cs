@@ -51,7 +51,6 @@ namespace UnityEngine
         public void SetInteger(string name, int value) => parameters[name] = value;
         public void SetBool(string name, bool value) => parameters[name] = value;
         public int GetInteger(string name) => parameters.TryGetValue(name, out object value) ? (int)value : 0;
-        public bool GetBool(string name) => parameters.TryGetValue(name, out object value) && (bool)value;
 
         internal override Component Copy()
         {
